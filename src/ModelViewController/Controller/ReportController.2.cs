@@ -17,10 +17,7 @@ using System.Data;
 using Report.Code.ModelViewController.Model;
 using Report.Code.FioLayer.Interfaces;
 using Report.Code.FioLayer;
-using Report.Code.ApplicationStatus;
 using Report.Code.ModelViewController.View;
-using Report.code;
-using Report.Code.DataProvider;
 
 namespace Report.Code.ModelViewController.Controller
 {

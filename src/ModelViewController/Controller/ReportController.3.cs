@@ -17,8 +17,6 @@ using Report.Code.FioLayer.Interfaces;
 using System.Text;
 using Report.Code.Util;
 using Report.Code.ModelViewController.Model;
-using Report.Code.ModelViewController.Model.ModelDataset.TraceModeResult;
-using Report.Code.ModelViewController.Model.ModelDataset;
 using System.Data;
 
 namespace Report.Code.ModelViewController.Controller
@@ -210,7 +208,7 @@ namespace Report.Code.ModelViewController.Controller
             {
                 // Unchecked files keep their stored PassFail and return PASS, which cannot change
                 // their parent's result.
-                if (treeContent.Checked == TreeContent.CheckType.UNCHECKED)
+                if (treeContent.Checked == TreeContent.CheckStatus.Unchecked)
                 {
                     // Not selected for report generation
                 }
@@ -318,7 +316,7 @@ namespace Report.Code.ModelViewController.Controller
                 // An unchecked directory produces no rows at all, neither for itself nor for
                 // anything beneath it.
                 bool x_isMainDirectory = false;
-                if (treeContent.Checked != TreeContent.CheckType.UNCHECKED)
+                if (treeContent.Checked != TreeContent.CheckStatus.Unchecked)
                 {
                     // This is a reference comparison, so m_treeRoot must be the same node object
                     // the walk started from; only that node gets the Overall Result header with
@@ -361,7 +359,7 @@ namespace Report.Code.ModelViewController.Controller
                     TreeDirectory _tempTreeDirectory = (TreeDirectory)treeContent;
                     for (int i = 0; i < _tempTreeDirectory.List.Count; i++)
                     {
-                        if (_tempTreeDirectory.List[i].Checked != TreeContent.CheckType.UNCHECKED)
+                        if (_tempTreeDirectory.List[i].Checked != TreeContent.CheckStatus.Unchecked)
                         {
                             // A child qualifies when its Tag is an existing directory or a dataset
                             // file name, so checked images never get a row here.
@@ -405,7 +403,7 @@ namespace Report.Code.ModelViewController.Controller
                         // pass.
                         if (_tempTreeDirectory.List[i].GetType() == typeof(TreeDirectory))
                         {
-                            if (_tempTreeDirectory.List[i].Checked != TreeContent.CheckType.UNCHECKED)
+                            if (_tempTreeDirectory.List[i].Checked != TreeContent.CheckStatus.Unchecked)
                             {
                                 // The recursion repeats the header-plus-children pattern for the
                                 // subfolder with the same language.
@@ -417,7 +415,7 @@ namespace Report.Code.ModelViewController.Controller
             }
             else
             {
-                if (treeContent.Checked != TreeContent.CheckType.UNCHECKED)
+                if (treeContent.Checked != TreeContent.CheckStatus.Unchecked)
                 {
                     // The file is valid
                     if (Util.Util.IsValidDatasetExtension(treeContent.Tag))
@@ -501,7 +499,7 @@ namespace Report.Code.ModelViewController.Controller
                     // children checked x, unchecked y and checked z receive 1, 2 and 2, and the
                     // counter ends at 3.
                     if (_tempTreeDirectory.List[i].GetType() == typeof(TreeFile) && // is a file
-                        _tempTreeDirectory.List[i].Checked != TreeContent.CheckType.UNCHECKED) // is not unchecked
+                        _tempTreeDirectory.List[i].Checked != TreeContent.CheckStatus.Unchecked) // is not unchecked
                     {
                         FileNrInDirectory++;
                     }
@@ -510,7 +508,7 @@ namespace Report.Code.ModelViewController.Controller
             else
             {
                 // Unchecked files add no list entry and do not advance nrOfFiles.
-                if (treeContent.Checked == TreeContent.CheckType.UNCHECKED)
+                if (treeContent.Checked == TreeContent.CheckStatus.Unchecked)
                 {
                     // Not selected for report generation
                 }

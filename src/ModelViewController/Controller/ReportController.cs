@@ -4,9 +4,7 @@ namespace Report.Code.ModelViewController.Controller
 	using System.Windows.Forms;
 	using System.IO;
 	using System.Drawing.Printing;
-	using Report.Code.ModelViewController.BasicLogic;
 	using Report.Code.ModelViewController.Model;
-	using Report.Code.ModelViewController.Controller.Push;
 	using Report.Code.ModelViewController.View;
 
 	internal partial class ReportController

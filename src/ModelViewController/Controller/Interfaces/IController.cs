@@ -1,0 +1,7 @@
+namespace Report.Code.ModelViewController.Controller.Interfaces
+{
+    interface IController
+    {
+        void Connect();
+    }
+}
