@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Report.Tests
@@ -25,6 +28,53 @@ namespace Report.Tests
                 Assert.EndsWith(" KB", app.Files[1].Size);
                 Assert.EndsWith(" bytes", app.Files[3].Size);
                 Assert.Equal(new System.DateTime(2026, 1, 1).ToString(), app.Files[1].LastModified);
+            }
+        }
+    
+        [Fact]
+        public void DoubleClickOpensASubfolderUpGoesBackAndTheFolderIsKeptForTheNextStart()
+        {
+            using (ReportApp app = new ReportApp())
+            {
+                string sub = Path.Combine(app.Folder, "sub");
+                Directory.CreateDirectory(sub);
+                File.WriteAllBytes(Path.Combine(sub, "inner.png"), ReportApp.Picture(2, 2));
+                app.Open();
+
+                DataGridView grid = app.Form.fileViewUserControl.dataGridView;
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                Assert.Equal(new List<string> { "inner.png" }, app.ListedNames());
+                Assert.Equal(sub, Report.Properties.Settings.Default.m_currentReportFolder);
+
+                app.Form.fileViewUserControl.upButton.PerformClick();
+                Assert.Equal(new List<string> { "sub" }, app.ListedNames());
+                Assert.Equal(app.Folder, app.Form.fileViewUserControl.CurrentFullFolder);
+
+                app.Form.fileViewUserControl.CurrentFullFolder = sub;
+                using (ReportApp restarted = new ReportApp())
+                {
+                    Assert.Equal(sub, restarted.Form.InitialDirectory);
+                    Assert.Equal(new List<string> { "inner.png" }, restarted.ListedNames());
+                }
+            }
+        }
+
+        [Fact]
+        public void AColumnHeaderSortsTheEntries()
+        {
+            using (ReportApp app = new ReportApp())
+            {
+                app.Dataset("b.set");
+                app.Dataset("c.set");
+                app.Dataset("a.set");
+                app.Open();
+
+                DataGridView grid = app.Form.fileViewUserControl.dataGridView;
+                grid.Sort(grid.Columns[1], ListSortDirection.Ascending);
+                Assert.Equal(new List<string> { "a.set", "b.set", "c.set" }, app.ListedNames());
+                grid.Sort(grid.Columns[1], ListSortDirection.Descending);
+                Assert.Equal(new List<string> { "c.set", "b.set", "a.set" }, app.ListedNames());
             }
         }
     }

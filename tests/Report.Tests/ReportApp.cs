@@ -175,7 +175,11 @@ namespace Report.Tests
     internal sealed class ModalAnswers : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
-        public int PasswordPrompts;
+        public readonly List<string> PasswordPrompts = new List<string>();
+        /// <summary>
+        /// The file name that file dialogs are given.
+        /// </summary>
+        public string FileName;
         private readonly Queue<string> m_passwords;
         private readonly Timer m_timer = new Timer();
 
@@ -194,7 +198,7 @@ namespace Report.Tests
                 PasswordDialog dialog = form as PasswordDialog;
                 if (dialog != null && dialog.Visible)
                 {
-                    PasswordPrompts++;
+                    PasswordPrompts.Add(dialog.promptLabel.Text);
                     if (m_passwords.Count > 0)
                     {
                         dialog.passwordTextBox.Text = m_passwords.Dequeue();
@@ -210,7 +214,27 @@ namespace Report.Tests
                     form.Close();
                     return;
                 }
+                ComboBox fileNameBox = Find<ComboBox>(form, c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                Button openSaveButton = Find<Button>(form, c => c.Text == "Save" || c.Text == "Open");
+                if (FileName != null && fileNameBox != null && openSaveButton != null && form.Visible)
+                {
+                    fileNameBox.Text = FileName;
+                    openSaveButton.PerformClick();
+                    return;
+                }
             }
+        }
+
+        private static T Find<T>(Control parent, Predicate<T> match) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                T found = control as T;
+                if (found != null && match(found)) return found;
+                found = Find(control, match);
+                if (found != null) return found;
+            }
+            return null;
         }
 
         public void Dispose()

@@ -279,9 +279,13 @@ namespace Report.Code.ModelViewController.View.Forms
             }
         }
 
+        /// <summary>
+        /// Acts when the user changed the node: the nodes the controller builds show the state of
+        /// their entries (Mono reports user expansions with TreeViewAction.Unknown).
+        /// </summary>
         private void OnTreeViewAfterCheck(object sender, TreeViewEventArgs e)
         {
-            if (e.Action == TreeViewAction.Unknown) return;
+            if (e.Node.Checked == (((TreeContent)e.Node.Tag).Checked != TreeContent.CheckStatus.Unchecked)) return;
             int parentIndex, index;
             GetPosition(e.Node, out parentIndex, out index);
             CheckDataset(parentIndex, index, e.Node.Checked ? TreeContent.CheckStatus.Checked : TreeContent.CheckStatus.Unchecked);
@@ -289,7 +293,7 @@ namespace Report.Code.ModelViewController.View.Forms
 
         private void OnTreeViewAfterExpandOrCollapse(object sender, TreeViewEventArgs e)
         {
-            if (e.Action == TreeViewAction.Unknown) return;
+            if (e.Node.IsExpanded == ((TreeContent)e.Node.Tag).IsExpanded) return;
             int parentIndex, index;
             GetPosition(e.Node, out parentIndex, out index);
             ExpandDirectory(parentIndex, index, e.Node.IsExpanded);
