@@ -55,7 +55,7 @@ static Window find_titled(Display *d, Window w, const char *title)
         return w;
     if (!XQueryTree(d, w, &root, &parent, &kids, &n))
         return 0;
-    for (i = 0; i < n && !found; i++)
+    for (i = n; i-- > 0 && !found;)     /* top of the stacking order first, as Windows does */
         found = find_titled(d, kids[i], title);
     if (kids)
         XFree(kids);

@@ -68,7 +68,7 @@ namespace Report.Tests
                 "<LongitudeMinutes>34</LongitudeMinutes><LongitudeSeconds>7</LongitudeSeconds><LongitudeNegative>0</LongitudeNegative>" +
                 "<AltitudeInMeters>520</AltitudeInMeters><Password>" + password + "</Password>" +
                 (screenShot ? "<ScreenShot>" + Convert.ToBase64String(Picture(4, 3)) + "</ScreenShot>" : "") +
-                "<Info>" + (info ?? SpectrumInfo("PASS")).Replace("\t", "&#9;") + "</Info></Dataset>");
+                "<Info>" + (info ?? SpectrumInfo(name, "PASS")).Replace("\t", "&#9;") + "</Info></Dataset>");
             return path;
         }
 
@@ -93,12 +93,12 @@ namespace Report.Tests
         /// <summary>
         /// A Spectrum channel power header with one marker and the given limit line result.
         /// </summary>
-        public static string SpectrumInfo(string limitResult)
+        public static string SpectrumInfo(string measurementName, string limitResult)
         {
             string[] columns = new string[92];
             for (int i = 0; i < columns.Length; i++) columns[i] = "0";
             columns[0] = "Spectrum";
-            columns[1] = "Channel Power Meas";
+            columns[1] = measurementName;
             columns[2] = "Channel Power";
             columns[4] = "1.8 GHz";
             columns[11] = "1001";
@@ -182,6 +182,7 @@ namespace Report.Tests
         public string FileName;
         private readonly Queue<string> m_passwords;
         private readonly Timer m_timer = new Timer();
+        private readonly HashSet<Form> m_answered = new HashSet<Form>();
 
         public ModalAnswers(params string[] passwords)
         {
@@ -195,8 +196,9 @@ namespace Report.Tests
         {
             foreach (Form form in Application.OpenForms)
             {
+                if (!form.Visible || !m_answered.Add(form)) continue;
                 PasswordDialog dialog = form as PasswordDialog;
-                if (dialog != null && dialog.Visible)
+                if (dialog != null)
                 {
                     PasswordPrompts.Add(dialog.promptLabel.Text);
                     if (m_passwords.Count > 0)
@@ -208,7 +210,7 @@ namespace Report.Tests
                     return;
                 }
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null && form.Visible)
+                if (text != null)
                 {
                     Messages.Add((string)text.GetValue(form));
                     form.Close();
@@ -216,12 +218,13 @@ namespace Report.Tests
                 }
                 ComboBox fileNameBox = Find<ComboBox>(form, c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
                 Button openSaveButton = Find<Button>(form, c => c.Text == "Save" || c.Text == "Open");
-                if (FileName != null && fileNameBox != null && openSaveButton != null && form.Visible)
+                if (FileName != null && fileNameBox != null && openSaveButton != null)
                 {
                     fileNameBox.Text = FileName;
                     openSaveButton.PerformClick();
                     return;
                 }
+                m_answered.Remove(form);
             }
         }
 

@@ -39,13 +39,14 @@ namespace Report.Tests
                 app.Dataset("p.set", password: "secret");
                 app.Open();
 
-                using (ModalAnswers answers = new ModalAnswers("wrong", "secret"))
+                // the first password is the preview's, asked when the file is selected
+                using (ModalAnswers answers = new ModalAnswers("secret", "wrong", "secret"))
                 {
                     app.AddFile("p.set");
-                    Assert.Equal(2, answers.PasswordPrompts.Count);
-                    Assert.Contains("p.set", answers.PasswordPrompts[1]);
+                    Assert.Equal(3, answers.PasswordPrompts.Count);
+                    Assert.Contains("p.set", answers.PasswordPrompts[2]);
                     Assert.Single(answers.Messages);
-                    Assert.StartsWith("Invalid Password", answers.Messages[0]);
+                    Assert.StartsWith("Invalid Password for Dataset", answers.Messages[0]);
                 }
                 Assert.Equal("Report[Checked]+{p.set[Checked]}", app.TreeText());
                 Assert.Equal("secret", ((Report.Code.ModelViewController.Model.TreeFile)app.Root.List[0]).PassWord);

@@ -127,9 +127,7 @@ namespace Report.Code.ModelViewController.Controller
             x_infoLine["SemTitlePowerAbsLabel"] = x_fioLib.GetString(x_languageOffset + 3520);
             x_infoLine["SemTitlePowerRelLabel"] = x_fioLib.GetString(x_languageOffset + 3521);
             x_infoLine["SemTitleDeltaLimitLabel"] = x_fioLib.GetString(x_languageOffset + 3522);
-            // SweepLabel and SweepTimeLabel use the same id, so both columns always show identical
-            // text.
-            x_infoLine["SweepLabel"] = x_fioLib.GetString(x_languageOffset + 3538);
+            x_infoLine["SweepLabel"] = x_fioLib.GetString(x_languageOffset + 3539);
             x_infoLine["DigmodAntennaLabel"] = x_fioLib.GetString(x_languageOffset + 3571);
             x_infoLine["DigmodPnOffsetLabel"] = x_fioLib.GetString(x_languageOffset + 3568);
             x_infoLine["LteUpDownlinkLabel"] = x_fioLib.GetString(x_languageOffset + 3572);
