@@ -14,6 +14,19 @@ namespace Report.Tests
             app.Form.treeView.SelectedNode = node;
         }
 
+        /// <summary>
+        /// The tree a.set, dir{b.set, c.set}.
+        /// </summary>
+        private static void AddFileAndFolder(ReportApp app)
+        {
+            app.Dataset("a.set");
+            File.SetLastWriteTime(app.Dataset(@"dir/b.set"), DateTime.Now.AddHours(-1));
+            app.Dataset(@"dir/c.set");
+            app.Open();
+            app.AddFile("a.set");
+            app.AddFile("dir");
+        }
+
         [Fact]
         public void AddingAFileAddsItCheckedToTheTree()
         {
@@ -136,12 +149,7 @@ namespace Report.Tests
         {
             using (ReportApp app = new ReportApp())
             {
-                app.Dataset("a.set");
-                app.Dataset(@"dir/b.set");
-                app.Dataset(@"dir/c.set");
-                app.Open();
-                app.AddFile("a.set");
-                app.AddFile("dir");
+                AddFileAndFolder(app);
 
                 SelectNode(app, 1, 0);
                 app.Form.removeButton.PerformClick();
@@ -197,12 +205,7 @@ namespace Report.Tests
         {
             using (ReportApp app = new ReportApp())
             {
-                app.Dataset("a.set");
-                app.Dataset(@"dir/b.set");
-                app.Dataset(@"dir/c.set");
-                app.Open();
-                app.AddFile("a.set");
-                app.AddFile("dir");
+                AddFileAndFolder(app);
 
                 app.Form.treeView.Nodes[0].Nodes[1].Nodes[0].Checked = false;
                 Assert.Equal("Report[Indeterminate]+{a.set[Checked],dir[Indeterminate]+{b.set[Unchecked],c.set[Checked]}}", app.TreeText());
@@ -247,12 +250,7 @@ namespace Report.Tests
         {
             using (ReportApp app = new ReportApp())
             {
-                app.Dataset("a.set");
-                app.Dataset(@"dir/b.set");
-                app.Dataset(@"dir/c.set");
-                app.Open();
-                app.AddFile("a.set");
-                app.AddFile("dir");
+                AddFileAndFolder(app);
                 app.Form.treeView.Nodes[0].Nodes[1].Nodes[1].Checked = false;
                 app.Form.treeView.Nodes[0].Nodes[1].Collapse();
                 string tree = app.TreeText();

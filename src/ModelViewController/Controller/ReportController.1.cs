@@ -46,16 +46,7 @@ namespace Report.Code.ModelViewController.Controller
                 generalXmlInfo.SiteName = fioLib.DatasetXmlGetSiteName();
                 generalXmlInfo.Comments = fioLib.DatasetXmlGetComments();
                 generalXmlInfo.UserName = fioLib.DatasetXmlGetUserName();
-                generalXmlInfo.GpsDataIsValid = fioLib.DatasetXmlGetGpsDataIsValid();
-                generalXmlInfo.LatitudeDegrees = fioLib.DatasetXmlGetLatitudeDegrees();
-                generalXmlInfo.LatitudeMinutes = fioLib.DatasetXmlGetLatitudeMinutes();
-                generalXmlInfo.LatitudeSeconds = fioLib.DatasetXmlGetLatitudeSeconds();
-                generalXmlInfo.LatitudeNegative = fioLib.DatasetXmlGetLatitudeNegative();
-                generalXmlInfo.LongitudeDegrees = fioLib.DatasetXmlGetLongitudeDegrees();
-                generalXmlInfo.LongitudeMinutes = fioLib.DatasetXmlGetLongitudeMinutes();
-                generalXmlInfo.LongitudeSeconds = fioLib.DatasetXmlGetLongitudeSeconds();
-                generalXmlInfo.LongitudeNegative = fioLib.DatasetXmlGetLongitudeNegative();
-                generalXmlInfo.AltitudeInMeters = fioLib.DatasetXmlGetAltitudeInMeters();
+                GetGpsInfo(fioLib, generalXmlInfo);
 
                 fioLib.DatasetUnloadFile();
             }
@@ -65,6 +56,23 @@ namespace Report.Code.ModelViewController.Controller
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Copies the GPS fields of the loaded dataset into generalXmlInfo.
+        /// </summary>
+        private static void GetGpsInfo(IFioLib fioLib, GeneralXmlInfo generalXmlInfo)
+        {
+            generalXmlInfo.GpsDataIsValid = fioLib.DatasetXmlGetGpsDataIsValid();
+            generalXmlInfo.LatitudeDegrees = fioLib.DatasetXmlGetLatitudeDegrees();
+            generalXmlInfo.LatitudeMinutes = fioLib.DatasetXmlGetLatitudeMinutes();
+            generalXmlInfo.LatitudeSeconds = fioLib.DatasetXmlGetLatitudeSeconds();
+            generalXmlInfo.LatitudeNegative = fioLib.DatasetXmlGetLatitudeNegative();
+            generalXmlInfo.LongitudeDegrees = fioLib.DatasetXmlGetLongitudeDegrees();
+            generalXmlInfo.LongitudeMinutes = fioLib.DatasetXmlGetLongitudeMinutes();
+            generalXmlInfo.LongitudeSeconds = fioLib.DatasetXmlGetLongitudeSeconds();
+            generalXmlInfo.LongitudeNegative = fioLib.DatasetXmlGetLongitudeNegative();
+            generalXmlInfo.AltitudeInMeters = fioLib.DatasetXmlGetAltitudeInMeters();
         }
     }
 }

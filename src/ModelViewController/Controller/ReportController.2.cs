@@ -254,18 +254,7 @@ namespace Report.Code.ModelViewController.Controller
                     generalXmlInfo = new GeneralXmlInfo();
                     // The validity flag is copied along with the raw fields because each Get*Str
                     // helper checks it first and returns empty text when it is zero.
-                    generalXmlInfo.GpsDataIsValid = fioLib.DatasetXmlGetGpsDataIsValid();
-                    generalXmlInfo.LatitudeDegrees = fioLib.DatasetXmlGetLatitudeDegrees();
-                    generalXmlInfo.LatitudeMinutes = fioLib.DatasetXmlGetLatitudeMinutes();
-                    generalXmlInfo.LatitudeSeconds = fioLib.DatasetXmlGetLatitudeSeconds();
-                    generalXmlInfo.LatitudeNegative = fioLib.DatasetXmlGetLatitudeNegative();
-
-                    generalXmlInfo.LongitudeDegrees = fioLib.DatasetXmlGetLongitudeDegrees();
-                    generalXmlInfo.LongitudeMinutes = fioLib.DatasetXmlGetLongitudeMinutes();
-                    generalXmlInfo.LongitudeSeconds = fioLib.DatasetXmlGetLongitudeSeconds();
-                    generalXmlInfo.LongitudeNegative = fioLib.DatasetXmlGetLongitudeNegative();
-
-                    generalXmlInfo.AltitudeInMeters = fioLib.DatasetXmlGetAltitudeInMeters();
+                    GetGpsInfo(fioLib, generalXmlInfo);
                     // The three GPS columns are only filled when the file loads. On failure they
                     // keep the table's column default.
                     row["GpsLatitude"] = GetLatitudeStr(generalXmlInfo);
