@@ -55,7 +55,7 @@ namespace Report.Tests
         /// <summary>
         /// Writes a stand-in dataset; the Info header is the given columns joined by tabs.
         /// </summary>
-        public string Dataset(string name, string password = "", string model = "FSH8", string info = null, bool screenShot = true)
+        public string Dataset(string name, string password = "", string model = "MODEL1", string info = null, bool screenShot = true)
         {
             string path = Path.Combine(Folder, name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));

@@ -139,7 +139,7 @@ namespace Report.Tests
                 Assert.Equal(string.Format("{0:d/M/yyyy}", new DateTime(2026, 3, 5)), (string)row.Element("Date"));
                 Assert.Equal("Time 14:07:09", (string)row.Element("Time"));
                 Assert.Equal("Tower & Hill", (string)row.Element("Site"));
-                Assert.Equal("FSH8", (string)row.Element("ModelNumber"));
+                Assert.Equal("MODEL1", (string)row.Element("ModelNumber"));
                 Assert.Equal("100123", (string)row.Element("SerialNumber"));
                 Assert.Equal("48°8'" + string.Format("{0:0.###}", 12.346) + "\" N", (string)row.Element("GpsLatitude"));
                 Assert.True(File.Exists((string)row.Element("BitmapFileName")));
@@ -149,7 +149,7 @@ namespace Report.Tests
                 Assert.Equal("General Information", (string)common.Element("GeneralInformationLabel"));
                 Assert.Equal("Sweep", (string)common.Element("SweepLabel"));
                 Assert.Equal("Sweep Time", (string)common.Element("SweepTimeLabel"));
-                Assert.Equal("FSH8", (string)common.Element("ModelNumber"));
+                Assert.Equal("MODEL1", (string)common.Element("ModelNumber"));
 
                 XElement frontPage = Rows(pdf, "FrontPage").Single();
                 Assert.Equal(new[] { "true", "front.png", "5", "7.5" }, frontPage.Elements().Select(e => e.Value));

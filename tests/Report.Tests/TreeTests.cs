@@ -235,6 +235,7 @@ namespace Report.Tests
                 app.AddFile("dir");
 
                 app.Form.treeView.Nodes[0].Nodes[0].Collapse();
+                SelectNode(app);
                 app.AddFile("a.set");
                 Assert.Equal("Report[Checked]+{dir[Checked]{b.set[Checked]},a.set[Checked]}", app.TreeText());
 

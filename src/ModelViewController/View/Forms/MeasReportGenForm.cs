@@ -48,6 +48,8 @@ namespace Report.Code.ModelViewController.View.Forms
         internal Button saveRtfButton = new Button();
         internal Button designButton = new Button();
 
+        private bool m_changingTree;
+
         public event Action<int, string> AddFileEntry;
         public event Func<int, int, bool> DeleteDataset;
         public event Func<int, int, bool> UpDataset;
@@ -151,12 +153,12 @@ namespace Report.Code.ModelViewController.View.Forms
             fileViewUserControl.FolderChanged += OnFolderChanged;
             fileViewUserControl.SelectionChanged += OnFileSelectionChanged;
 
-            addButton.Click += OnAddClick;
+            addButton.Click += (sender, e) => ChangeTree(() => OnAddClick(sender, e));
             removeButton.Click += (sender, e) => OnSelectedNode(DeleteDataset);
             upButton.Click += (sender, e) => OnSelectedNode(UpDataset);
             downButton.Click += (sender, e) => OnSelectedNode(DownDataset);
             saveDefinitionButton.Click += (sender, e) => AskDefinitionFile(new SaveFileDialog(), SaveReportDefinition);
-            loadDefinitionButton.Click += (sender, e) => AskDefinitionFile(new OpenFileDialog(), LoadReportDefinition);
+            loadDefinitionButton.Click += (sender, e) => ChangeTree(() => AskDefinitionFile(new OpenFileDialog(), LoadReportDefinition));
 
             treeView.AfterCheck += OnTreeViewAfterCheck;
             treeView.AfterExpand += OnTreeViewAfterExpandOrCollapse;
@@ -267,7 +269,18 @@ namespace Report.Code.ModelViewController.View.Forms
             if (treeView.SelectedNode == null) return;
             int parentIndex, index;
             GetPosition(treeView.SelectedNode, out parentIndex, out index);
-            action(parentIndex, index);
+            ChangeTree(() => action(parentIndex, index));
+        }
+
+        /// <summary>
+        /// Runs a change of the tree. The controller rebuilds the nodes meanwhile, and Mono collapses
+        /// a selected node that it removes: that is no collapse by the user.
+        /// </summary>
+        private void ChangeTree(Action change)
+        {
+            m_changingTree = true;
+            try { change(); }
+            finally { m_changingTree = false; }
         }
 
         private void AskDefinitionFile(FileDialog dialog, Func<string, bool> action)
@@ -288,15 +301,15 @@ namespace Report.Code.ModelViewController.View.Forms
             if (e.Node.Checked == (((TreeContent)e.Node.Tag).Checked != TreeContent.CheckStatus.Unchecked)) return;
             int parentIndex, index;
             GetPosition(e.Node, out parentIndex, out index);
-            CheckDataset(parentIndex, index, e.Node.Checked ? TreeContent.CheckStatus.Checked : TreeContent.CheckStatus.Unchecked);
+            ChangeTree(() => CheckDataset(parentIndex, index, e.Node.Checked ? TreeContent.CheckStatus.Checked : TreeContent.CheckStatus.Unchecked));
         }
 
         private void OnTreeViewAfterExpandOrCollapse(object sender, TreeViewEventArgs e)
         {
-            if (e.Node.IsExpanded == ((TreeContent)e.Node.Tag).IsExpanded) return;
+            if (m_changingTree || e.Node.IsExpanded == ((TreeContent)e.Node.Tag).IsExpanded) return;
             int parentIndex, index;
             GetPosition(e.Node, out parentIndex, out index);
-            ExpandDirectory(parentIndex, index, e.Node.IsExpanded);
+            ChangeTree(() => ExpandDirectory(parentIndex, index, e.Node.IsExpanded));
         }
 
         private static FlowLayoutPanel NewPanel(DockStyle dock, int height)
