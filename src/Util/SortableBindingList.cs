@@ -45,6 +45,7 @@ namespace Report.Code.Util
                 m_sorted = true;
                 m_sortProperty = prop;
                 m_sortDirection = direction;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
             else
             {

@@ -71,8 +71,11 @@ namespace Report.Tests
                 app.Open();
 
                 DataGridView grid = app.Form.fileViewUserControl.dataGridView;
+                List<ListChangedType> changes = new List<ListChangedType>();
+                app.Files.ListChanged += (sender, e) => changes.Add(e.ListChangedType);
                 grid.Sort(grid.Columns[1], ListSortDirection.Ascending);
                 Assert.Equal(new List<string> { "a.set", "b.set", "c.set" }, app.ListedNames());
+                Assert.Equal(new List<ListChangedType> { ListChangedType.Reset }, changes);
                 grid.Sort(grid.Columns[1], ListSortDirection.Descending);
                 Assert.Equal(new List<string> { "c.set", "b.set", "a.set" }, app.ListedNames());
             }

@@ -205,6 +205,28 @@ namespace Report.Tests
         }
 
         [Fact]
+        public void ASpuriousEmissionMeasurementHasMeasResults()
+        {
+            using (ViewerProcess viewer = new ViewerProcess())
+            using (ReportApp app = new ReportApp())
+            using (ModalAnswers answers = new ModalAnswers())
+            {
+                string[] columns = ReportApp.SpectrumInfo("Meas s", "PASS").Split('\t').Concat(Enumerable.Repeat("0", 18)).ToArray();
+                columns[2] = "3GPP BTS Spurious Emission";
+                columns[94] = "-40.5 dBm";
+                app.Dataset("s.set", info: string.Join("\t", columns));
+                app.Open();
+                app.AddFile("s.set");
+
+                app.Form.savePdfButton.PerformClick();
+
+                XElement row = Row(Path.Combine(app.Folder, "Report.pdf.xml"), "Meas s");
+                Assert.Equal("-40.5 dBm", (string)row.Element("SpurEmPower1"));
+                Assert.Equal("1", (string)row.Element("HasMeasResults"));
+            }
+        }
+
+        [Fact]
         public void GermanGivesGermanCaptions()
         {
             using (ViewerProcess viewer = new ViewerProcess())

@@ -285,9 +285,11 @@ namespace Report.Tests
                 using (ModalAnswers answers = new ModalAnswers { FileName = definition })
                 {
                     app.Form.loadDefinitionButton.PerformClick();
+                    Assert.Equal(new[] { "Report definition \"" + definition + "\" failed to load! (XML read error)" }, answers.Messages);
                 }
 
                 Assert.Empty(app.Root.List);
+                Assert.Equal("Report[Checked]", app.TreeText());
             }
         }
     }

@@ -460,9 +460,9 @@ namespace Report.Code.ModelViewController.Controller
         /// <param name="reportSettings">Report settings</param>
         private bool CreateDatasetInfoFiles(ref int nrOfFiles, ref DataSet dataset, ReportSettings reportSettings)
         {
-            // Starts true and is set to false by any exception in either phase, or by a false
-            // result from GetFileDatasetInfos. Callers only act when it stays true, and they show
-            // no message when it is false.
+            // Starts true and is set to false by any exception in either phase, which is shown in a
+            // message, or by a false result from GetFileDatasetInfos. Callers only act when it
+            // stays true, and they show no message when it is false.
             bool ReportOk = true;
 
             // No Files in report yet
@@ -472,8 +472,8 @@ namespace Report.Code.ModelViewController.Controller
             List<DatasetXmlInfo> DatasetInfoFiles = new List<DatasetXmlInfo>();
             GeneralXmlInfo generalInfo = new GeneralXmlInfo();
 
-            // The bare catch turns every exception type raised while collecting into a plain false
-            // result, with no message.
+            // The catch turns every exception type raised while collecting into a false result and
+            // shows its message.
             try
             {
                 // Collection starts at m_treeRoot and receives the ShowMeasResults and ShowMarkers
@@ -487,9 +487,10 @@ namespace Report.Code.ModelViewController.Controller
                     AddFilePassFailInfos(m_treeRoot, ref DatasetInfoFiles);
                 }
             }
-            catch
+            catch (Exception e)
             {
                 ReportOk = false;
+                MessageBox.Show("Collecting the report data failed! (" + e.Message + ")");
             }
 
             // The data set is created only after collection has succeeded. If it failed, the ref
@@ -533,11 +534,12 @@ namespace Report.Code.ModelViewController.Controller
                     dataRow["FileName"] = reportSettings.FooterPictureFilename;
                     dataTable.Rows.Add(dataRow);
                 }
-                catch
+                catch (Exception e)
                 {
                     // By this point the ref dataset already points at the new, possibly
                     // part-filled data set, but returning false stops every caller from using it.
                     ReportOk = false;
+                    MessageBox.Show("Filling the report data failed! (" + e.Message + ")");
                 }
             }
 
@@ -712,8 +714,8 @@ namespace Report.Code.ModelViewController.Controller
 
             Cursor.Current = Cursors.Default;
 
-            // A false result ends the method silently, because CreateDatasetInfoFiles has already
-            // swallowed the exception.
+            // A false result ends the method, because CreateDatasetInfoFiles has already shown the
+            // failure.
             if (ok)
             {
                 // A successful run that counted zero files produces this message instead of an

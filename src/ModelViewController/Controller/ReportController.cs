@@ -493,6 +493,7 @@ namespace Report.Code.ModelViewController.Controller
 										datasetXmlInfo.datasetXmlSpurEmInfo[3].Rbw = columns[107];
 										datasetXmlInfo.datasetXmlSpurEmInfo[3].Frequency = columns[108];
 										datasetXmlInfo.datasetXmlSpurEmInfo[3].Power = columns[109];
+										datasetXmlInfo.HasMeasResults = true;
 										break;
 
 								}

@@ -445,10 +445,10 @@ namespace Report.Code.ModelViewController.Controller
                 xmlTextWriter.WriteComment("Contoso Report Definition");
                 m_treeRoot.Save(xmlTextWriter);
                 xmlTextWriter.Flush();
-                xmlTextWriter.Close();
             }
             finally
             {
+                xmlTextWriter.Close();
                 xmlTextWriter = null;
             }
             return true;
@@ -553,19 +553,19 @@ namespace Report.Code.ModelViewController.Controller
 
                     }
                 }
-                xmlTextReader.Close();
-                m_form.treeView.Nodes.Clear();
-                m_form.treeView.Nodes.Add(new TreeNodeDirectory(m_treeRoot));
+                bRes = true;
             }
-            catch
+            catch (Exception e)
             {
+                MessageBox.Show("Report definition \"" + fileName + "\" failed to load! (" + e.Message + ")", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
+                if (xmlTextReader != null) xmlTextReader.Close();
                 xmlTextReader = null;
+                m_form.treeView.Nodes.Clear();
+                m_form.treeView.Nodes.Add(new TreeNodeDirectory(m_treeRoot));
             }
-
-            bRes = true;
 
             return bRes;
         }
@@ -611,13 +611,14 @@ namespace Report.Code.ModelViewController.Controller
                     // bitmap file
                     string bitmapFile = folder + Path.DirectorySeparatorChar + entry.Name;
 
-                    Bitmap actualBitmap = new Bitmap(bitmapFile);
-                    Bitmap resizedBitmap = ResizeBitmap(actualBitmap, 640, 480);
+                    using (Bitmap actualBitmap = new Bitmap(bitmapFile))
+                    using (Bitmap resizedBitmap = ResizeBitmap(actualBitmap, 640, 480))
+                    {
+                        MemoryStream ms = new MemoryStream();
+                        resizedBitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
 
-                    MemoryStream ms = new MemoryStream();
-                    resizedBitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-
-                    screenshot = ms.ToArray();
+                        screenshot = ms.ToArray();
+                    }
                 }
             }
 

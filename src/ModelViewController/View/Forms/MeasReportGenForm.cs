@@ -200,7 +200,9 @@ namespace Report.Code.ModelViewController.View.Forms
         private void OnFileSelectionChanged(object sender, EventArgs e)
         {
             int index = fileViewUserControl.SelectedIndex;
+            Image previous = pictureBox.Image;
             pictureBox.Image = null;
+            if (previous != null) previous.Dispose();
             if (index < 0 || IsFolder(index)) return;
 
             string password = "";
