@@ -565,11 +565,10 @@ namespace Report.Code.ModelViewController.Controller
             row["LteSyncsig"] = datasetXmlInfo.LteSyncsig;
             // The LteCellIDStatus column is filled from DigModLimitsResult.
             row["LteCellIDStatus"] = datasetXmlInfo.DigModLimitsResult;
-            // The Tdscdma* columns are filled from the Tdcdma* fields of the DatasetXmlInfo.
-            row["TdscdmaMaxUsers"] = datasetXmlInfo.TdcdmaMaxUsers;
-            row["TdscdmaScramblingCode"] = datasetXmlInfo.TdcdmaScramblingCode;
-            row["TdscdmaSlotNumber"] = datasetXmlInfo.TdcdmaSlotNumber;
-            row["TdscdmaSwitchPoint"] = datasetXmlInfo.TdcdmaSwitchPoint;
+            row["TdscdmaMaxUsers"] = datasetXmlInfo.TdscdmaMaxUsers;
+            row["TdscdmaScramblingCode"] = datasetXmlInfo.TdscdmaScramblingCode;
+            row["TdscdmaSlotNumber"] = datasetXmlInfo.TdscdmaSlotNumber;
+            row["TdscdmaSwitchPoint"] = datasetXmlInfo.TdscdmaSwitchPoint;
             // add row
             workTable.Rows.Add(row);
         }

@@ -79,13 +79,12 @@ namespace Report.Code.ModelViewController.Controller
 				{
 
 					// receive clipboard data
-					string ss = Clipboard.GetText();
+					string header = Clipboard.GetText();
 
 					// clear content of clipboard
 					Clipboard.Clear();
 
-					String s = ss;
-					string[] columns = s.Split('\t');
+					string[] columns = header.Split('\t');
 					switch (columns[0])
 					{
 						case "Antenna & Cable Test":
@@ -960,10 +959,10 @@ namespace Report.Code.ModelViewController.Controller
 										datasetXmlInfo.datasetXmlTraceInfo[0].datasetXmlMarkerInfo[3].MarkerYValue = columns[27];
 										datasetXmlInfo.datasetXmlTraceInfo[0].datasetXmlMarkerInfo[4].MarkerYValue = columns[31];
 										datasetXmlInfo.datasetXmlTraceInfo[0].datasetXmlMarkerInfo[5].MarkerYValue = columns[35];
-										datasetXmlInfo.TdcdmaMaxUsers = columns[38];
-										datasetXmlInfo.TdcdmaScramblingCode = columns[39];
-										datasetXmlInfo.TdcdmaSlotNumber = columns[37];
-										datasetXmlInfo.TdcdmaSwitchPoint = columns[36];
+										datasetXmlInfo.TdscdmaMaxUsers = columns[38];
+										datasetXmlInfo.TdscdmaScramblingCode = columns[39];
+										datasetXmlInfo.TdscdmaSlotNumber = columns[37];
+										datasetXmlInfo.TdscdmaSwitchPoint = columns[36];
 										datasetXmlInfo.DigModLimitsResult = columns[40];
 									}
 									else

@@ -112,7 +112,7 @@ namespace Report.Code.ModelViewController.Controller
                 TreeDirectory td = new TreeDirectory(name, folderName, TreeContent.CheckStatus.Checked, true);
                 m_treeRoot.List.Add(td);
 
-                bool bPasswordInvalideded = false;
+                bool bInvalidPasswordShown = false;
                 foreach (FileInfo file in fileEntries)
                 {
                     try
@@ -123,10 +123,10 @@ namespace Report.Code.ModelViewController.Controller
                     }
                     catch (InvalidPasswordException)
                     {
-                        if (!bPasswordInvalideded)
+                        if (!bInvalidPasswordShown)
                         {
                             MessageBox.Show("Invalid Password for \"" + file.Name + "\"!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            bPasswordInvalideded = true;
+                            bInvalidPasswordShown = true;
                         }
                     }
                     catch
@@ -461,7 +461,7 @@ namespace Report.Code.ModelViewController.Controller
 
             bool bActiveReport = false;
             TreeDirectory tdParent = m_treeRoot;
-            TreeContent actualTreeContent = (TreeContent)m_treeRoot;
+            TreeContent actualTreeContent = m_treeRoot;
 
             string actTag = "";
             XmlTextReader xmlTextReader = null;

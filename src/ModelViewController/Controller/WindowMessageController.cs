@@ -81,7 +81,7 @@ namespace Report.Code.ModelViewController.Controller
             {
                 for (int i = 0; i < msg.Length; i++)
                 {
-                    PostMessage(hp, m, 0, (int)msg[i]);
+                    PostMessage(hp, m, 0, msg[i]);
                 }
                 //Ende der Nachricht wird extra geschickt
                 PostMessage(hp, m, 0, 0);

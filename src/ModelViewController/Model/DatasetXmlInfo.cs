@@ -88,10 +88,10 @@ namespace Report.Code.ModelViewController.Model
         public string LteSubframes = "";
         public string LteSyncsig = "";
         public string LteUpDownlink = "";
-        public string TdcdmaMaxUsers = "";
-        public string TdcdmaScramblingCode = "";
-        public string TdcdmaSlotNumber = "";
-        public string TdcdmaSwitchPoint = "";
+        public string TdscdmaMaxUsers = "";
+        public string TdscdmaScramblingCode = "";
+        public string TdscdmaSlotNumber = "";
+        public string TdscdmaSwitchPoint = "";
 
         public DatasetXmlTraceInfo[] datasetXmlTraceInfo = New<DatasetXmlTraceInfo>(4);
         public DatasetXmlLimitLineInfo[] datasetXmlLimitLineInfo = New<DatasetXmlLimitLineInfo>(4);

@@ -59,15 +59,15 @@ namespace Report.Code.ModelViewController.Model
 
             files.Sort((x, y) => x.LastWriteTime.CompareTo(y.LastWriteTime));   // last file is at the bottom of the list
 
-            string size2;
+            string fileSize;
             foreach (FileInfo item in files)
             {
                 string name = item.Name;
                 StringBuilder sb = new StringBuilder();
                 StrFormatByteSize(item.Length, sb, 100);
-                size2 = sb.ToString();
+                fileSize = sb.ToString();
                 string lastModified = item.LastWriteTime.ToString();
-                Add (new FileEntryImpl(icon, name, size2, lastModified));
+                Add (new FileEntryImpl(icon, name, fileSize, lastModified));
             }
 
             RaiseListChangedEvents = true;
